@@ -1,0 +1,17 @@
+#pragma warning disable 1591
+
+namespace BridaTra.Droid {
+	
+	
+	/// <summary>
+	/// Class containing all of the resources for the application
+	/// suite.
+	/// </summary>
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.1.0.5")]
+	public partial class Resource {
+		
+		static Resource() {
+			global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+		}
+	}
+}
