@@ -1,4 +1,5 @@
 using System;
+using BridaTra.Helpers;
 using Prism.Mvvm;
 using Syncfusion.XForms.TextInputLayout;
 using Xamarin.Forms;
@@ -7,6 +8,25 @@ namespace BridaTra.Views
 {
     public partial class DonationPage2 : ContentPage
     {
+        private Picker CountryPicker;
+        private Picker StatePicker;
+        private Entry Appartment;
+        private Entry Zipcode;
+        private Entry Mobile;
+        private Entry Email;
+        private CheckBox MyCheckBox;
+
+        public DonationPage2()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>The state picker is enabled only for a country with provinces.</summary>
+        private void CountryPicker_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            StatePicker.IsEnabled = CountryPicker.SelectedItem is string country && Locations.CountryStates.ContainsKey(country);
+        }
+
         /// <summary>
         /// Builds the whole page in code; EntryStyle1 takes its outline colors from the view
         /// model's ErrorColor, so only the mobile field changes color.
@@ -18,7 +38,7 @@ namespace BridaTra.Views
 
             var entryStyle = new Style(typeof(SfTextInputLayout));
             entryStyle.Setters.Add(new Setter { Property = View.MarginProperty, Value = new Thickness(0) });
-            entryStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(2) });
+            entryStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(2) });
             entryStyle.Setters.Add(new Setter { Property = SfTextInputLayout.InputViewPaddingProperty, Value = new Thickness(3) });
             entryStyle.Setters.Add(new Setter { Property = SfTextInputLayout.ContainerTypeProperty, Value = ContainerType.Outlined });
             entryStyle.Setters.Add(new Setter { Property = SfTextInputLayout.ContainerBackgroundColorProperty, Value = Color.Transparent });
@@ -28,7 +48,7 @@ namespace BridaTra.Views
 
             var entryStyle1 = new Style(typeof(SfTextInputLayout));
             entryStyle1.Setters.Add(new Setter { Property = View.MarginProperty, Value = new Thickness(0) });
-            entryStyle1.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(3) });
+            entryStyle1.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(3) });
             entryStyle1.Setters.Add(new Setter { Property = SfTextInputLayout.InputViewPaddingProperty, Value = new Thickness(3) });
             entryStyle1.Setters.Add(new Setter { Property = SfTextInputLayout.ContainerTypeProperty, Value = ContainerType.Outlined });
             entryStyle1.Setters.Add(new Setter { Property = SfTextInputLayout.ContainerBackgroundColorProperty, Value = Color.Transparent });
@@ -273,7 +293,7 @@ namespace BridaTra.Views
                 FontSize = 8
             };
             var privacyTap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
-            privacyTap.SetBinding(TapGestureRecognizer.CommandProperty, "TermsCommand");
+            privacyTap.SetBinding(TapGestureRecognizer.CommandProperty, "PrivacyCommand");
             privacyLink.GestureRecognizers.Add(privacyTap);
             privacyStack.Children.Add(privacyLink);
             formStack.Children.Add(privacyStack);
@@ -318,7 +338,7 @@ namespace BridaTra.Views
                 VerticalOptions = LayoutOptions.Center
             };
             var termsTap = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
-            termsTap.SetBinding(TapGestureRecognizer.CommandProperty, "PrivacyCommand");
+            termsTap.SetBinding(TapGestureRecognizer.CommandProperty, "TermsCommand");
             termsLink.GestureRecognizers.Add(termsTap);
             termsStack.Children.Add(termsLink);
             formStack.Children.Add(termsStack);

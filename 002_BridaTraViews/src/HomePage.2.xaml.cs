@@ -1,15 +1,52 @@
 using BridaTra.ViewModels;
+using Prism.Mvvm;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace BridaTra.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class HomePage : ContentPage
     {
-        public HomePage()
+        /// <summary>
+        /// Builds the page in code: the logo header, the carousel of Movies and the page's buttons;
+        /// the view model is auto-wired by naming convention.
+        /// </summary>
+        private void InitializeComponent()
         {
-            InitializeComponent();
+            this.SetValue(ViewModelLocator.AutowireViewModelProperty, true);
+
+            var pageStackLayout = new StackLayout { BackgroundColor = Color.White };
+            pageStackLayout.Children.Add(new Image
+            {
+                Source = "febclogo_white.png",
+                BackgroundColor = Color.DarkRed,
+                HeightRequest = 80
+            });
+
+            var carousel = new CarouselView { ItemTemplate = new DataTemplate(CreateMovieTemplate) };
+            carousel.SetBinding(ItemsView.ItemsSourceProperty, new Binding("Movies"));
+            pageStackLayout.Children.Add(carousel);
+
+            pageStackLayout.Children.Add(CreateButton("Play / Pause", "PlayCommand"));
+            pageStackLayout.Children.Add(CreateButton("Donate", "DonateCommand"));
+            pageStackLayout.Children.Add(CreateButton("Reset Password", "ResetPasswordCommand"));
+
+            this.Content = pageStackLayout;
+        }
+
+        private static Button CreateButton(string text, string command)
+        {
+            var button = new Button
+            {
+                Text = text,
+                CornerRadius = 10,
+                FontAttributes = FontAttributes.Bold,
+                TextColor = Color.White,
+                BackgroundColor = Color.DarkRed,
+                Margin = new Thickness(20, 5, 20, 0)
+            };
+            button.SetBinding(Button.CommandProperty, new Binding(command));
+            return button;
         }
 
         /// <summary>

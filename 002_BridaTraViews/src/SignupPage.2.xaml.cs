@@ -12,7 +12,7 @@ namespace BridaTra.Views {
         private void InitializeComponent() {
             var entryStyle = new Style(typeof(SfTextInputLayout));
             entryStyle.Setters.Add(new Setter { Property = View.MarginProperty, Value = new Thickness(5, 0, 0, 0) });
-            entryStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(0) });
+            entryStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(0) });
             entryStyle.Setters.Add(new Setter { Property = SfTextInputLayout.InputViewPaddingProperty, Value = new Thickness(5) });
             entryStyle.Setters.Add(new Setter { Property = SfTextInputLayout.ContainerTypeProperty, Value = ContainerType.None });
             entryStyle.Setters.Add(new Setter { Property = SfTextInputLayout.ContainerBackgroundColorProperty, Value = Color.Transparent });
@@ -77,11 +77,11 @@ namespace BridaTra.Views {
             var pictureFrame = new Frame();
             pictureFrame.SetValue(Grid.RowProperty, 0);
             pictureFrame.SetValue(Grid.ColumnProperty, 0);
-            pictureFrame.SetValue(Layout.PaddingProperty, new Thickness(0));
+            pictureFrame.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
             pictureFrame.SetValue(View.HorizontalOptionsProperty, LayoutOptions.CenterAndExpand);
             pictureFrame.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
             pictureFrame.SetValue(Frame.CornerRadiusProperty, 50F);
-            pictureFrame.SetValue(Layout.IsClippedToBoundsProperty, true);
+            pictureFrame.SetValue(Xamarin.Forms.Layout.IsClippedToBoundsProperty, true);
             pictureFrame.SetValue(VisualElement.HeightRequestProperty, 100.0);
             pictureFrame.SetValue(VisualElement.WidthRequestProperty, 100.0);
             pictureFrame.SetValue(VisualElement.BackgroundColorProperty, Color.Transparent);

@@ -1,12 +1,30 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using BridaTra.Helpers;
 using Xamarin.Forms;
 
 namespace BridaTra.Views
 {
     public partial class SignupPage : ContentPage
     {
+        private readonly Dictionary<string, List<string>> countryStates = Locations.CountryStates;
+        private readonly Dictionary<string, List<string>> provinceList = Locations.ProvinceList;
+
+        private Entry Fname;
+        private Entry Lname;
+        private Picker CountryPicker;
+        private Picker StatePicker;
+        private Picker CityPicker;
+        private Entry Username;
+        private Entry Email;
+        private Label Label;
+
+        public SignupPage()
+        {
+            InitializeComponent();
+        }
+
         private void OnEntryTextChanged(object sender, TextChangedEventArgs e)
         {
             // Keeps letters from any script plus whitespace, so "Mary Ann" survives while "J0hn!"

@@ -1,0 +1,7 @@
+namespace BridaTra.Models
+{
+    public class Movie
+    {
+        public string ImageUrl { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace BridaTra.ViewModels
+{
+    public class GcashPageViewModel : ViewModelBase
+    {
+    }
+}

@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using BridaTra.Helpers;
+using BridaTra.Models;
+using BridaTra.Services.Base;
+using Xamarin.Forms;
+
+namespace BridaTra.ViewModels
+{
+    public class SignupPageViewModel : ViewModelBase
+    {
+        string selectedCountry;
+        List<string> states;
+        bool sc;
+        int gr1 = 3, gr2 = 4, gr3 = 5;
+        ImageSource pictureSource;
+        byte[] picture;
+
+        public SignupPageViewModel()
+        {
+            SignupCommand = ServerCommand(Signup);
+            PickPhotoCommand = new Command(async () => await PickPhoto());
+            TermsCommand = new Command(() => Open(AppSettings.ServerUrl + "terms"));
+            PolicyCommand = new Command(() => Open(AppSettings.ServerUrl + "privacy"));
+        }
+
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+        public string SelectedGender { get; set; }
+        public string SelectedAgeRange { get; set; }
+        public string Province { get; set; }
+        public string City { get; set; }
+        public string Username { get; set; }
+        public string Email { get; set; }
+        public string Password { get; set; }
+
+        /// <summary>A country with provinces shows State / Province and City, and moves the rows below down one.</summary>
+        public string SelectedCountry
+        {
+            get => selectedCountry;
+            set
+            {
+                selectedCountry = value;
+                States = value != null && Locations.CountryStates.TryGetValue(value, out var list) ? list : null;
+                SC = States != null;
+                GR1 = SC ? 4 : 3;
+                GR2 = GR1 + 1;
+                GR3 = GR2 + 1;
+            }
+        }
+
+        public List<string> States { get => states; set => SetProperty(ref states, value); }
+        public bool SC { get => sc; set => SetProperty(ref sc, value); }
+        public int GR { get; } = 3;
+        public int GR1 { get => gr1; set => SetProperty(ref gr1, value); }
+        public int GR2 { get => gr2; set => SetProperty(ref gr2, value); }
+        public int GR3 { get => gr3; set => SetProperty(ref gr3, value); }
+        public ImageSource PictureSource { get => pictureSource; set => SetProperty(ref pictureSource, value); }
+
+        public ICommand SignupCommand { get; }
+        public ICommand PickPhotoCommand { get; }
+        public ICommand TermsCommand { get; }
+        public ICommand PolicyCommand { get; }
+
+        async Task PickPhoto()
+        {
+            using (var stream = await DependencyService.Get<IPhotoPickerService>().GetImageStreamAsync())
+            {
+                if (stream == null)
+                    return;
+                var memory = new MemoryStream();
+                await stream.CopyToAsync(memory);
+                picture = memory.ToArray();
+            }
+            PictureSource = ImageSource.FromStream(() => new MemoryStream(picture));
+        }
+
+        async Task Signup()
+        {
+            var starred = new[] { FirstName, LastName, Username, Email, Password, SC ? Province : "-" };
+            if (starred.Any(string.IsNullOrWhiteSpace))
+            {
+                await Alert("Please fill in every field marked with *.");
+                return;
+            }
+            var user = new User
+            {
+                FirstName = FirstName, LastName = LastName, Gender = SelectedGender, AgeRange = SelectedAgeRange,
+                Country = SelectedCountry, Province = Province, City = City, Username = Username, Email = Email,
+                Password = Password, Picture = picture
+            };
+            if (await RestService.CreateUserAsync(user) == null)
+            {
+                await Alert("That username is taken.");
+                return;
+            }
+            await Alert("Your account has been created. Please sign in.");
+            await Navigation.PopAsync();
+        }
+    }
+}
