@@ -45,6 +45,8 @@ namespace Android.App
         public void StartActivityForResult(Content.Intent intent, int requestCode)
         {
             pendingRequestCode = requestCode;
+            // The app now waits on the other activity, so it counts as idle until the answer comes.
+            OS.Looper.MainLooper.OperationCompleted();
             Console.WriteLine("! request: " + intent.Action + " " + intent.Type);
         }
 
@@ -55,6 +57,7 @@ namespace Android.App
                 return false;
             var requestCode = pendingRequestCode;
             pendingRequestCode = -1;
+            OS.Looper.MainLooper.OperationStarted();
             OnActivityResult(requestCode, resultCode, data);
             return true;
         }

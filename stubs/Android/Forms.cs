@@ -20,8 +20,7 @@ namespace Xamarin.Forms
     {
         public static void Init(Android.Content.Context activity, Bundle bundle)
         {
-            Looper looper = Looper.MainLooper?.Thread == Thread.CurrentThread ? Looper.MainLooper : Looper.Prepare();
-            Device.PlatformServices = new AndroidPlatformServices(looper);
+            Device.PlatformServices = new AndroidPlatformServices(Looper.Prepare());
             DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider>();
         }
 

@@ -110,8 +110,8 @@ namespace BridaTra.Tests
             return matches[nth - 1].Groups[1].Value;
         }
 
-        /// <summary>Signs up through the sign-in and sign-up pages, then signs in; ends where sign-in pops to.</summary>
-        public void SignUpAndIn(string username, string password)
+        /// <summary>Signs up from the sign-in page through the sign-up page, which pops back to sign-in.</summary>
+        public string SignUp(string username, string password)
         {
             Do("tap", "Sign up");
             Do("type", "First Name *", "Ana");
@@ -119,10 +119,20 @@ namespace BridaTra.Tests
             Do("type", "Username *", username);
             Do("type", "Email Address *", username + "@example.org");
             Do("type", "Password *", password);
-            Do("tap", "Sign Up");
+            return Do("tap", "Sign Up");
+        }
+
+        public string SignIn(string username, string password)
+        {
             Do("type", "Username", username);
             Do("type", "Password", password);
-            Do("tap", "Sign In");
+            return Do("tap", "Sign In");
+        }
+
+        public string SignUpAndIn(string username, string password)
+        {
+            SignUp(username, password);
+            return SignIn(username, password);
         }
     }
 }
