@@ -105,7 +105,7 @@ namespace BridaTra.Tests
 
         string Number(string pattern, int nth = 1)
         {
-            var matches = Regex.Matches(Screen, $@"^\[(\d+)\] [a-z-]+ ?{pattern}", RegexOptions.Multiline);
+            var matches = Regex.Matches(Screen, $@"^\[(\d+)\] (?:[a-z-]+ )?{pattern}", RegexOptions.Multiline);
             Assert.True(matches.Count >= nth, $"no {pattern} on\n{Screen}");
             return matches[nth - 1].Groups[1].Value;
         }
