@@ -24,7 +24,7 @@ namespace BridaTra.Views
         /// <summary>The state picker is enabled only for a country with provinces.</summary>
         private void CountryPicker_SelectedIndexChanged(object sender, EventArgs e)
         {
-            StatePicker.IsEnabled = CountryPicker.SelectedItem is string country && Locations.CountryStates.ContainsKey(country);
+            StatePicker.IsEnabled = Locations.StatesOf(CountryPicker.SelectedItem as string) != null;
         }
 
         /// <summary>

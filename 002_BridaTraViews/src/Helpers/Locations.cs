@@ -27,6 +27,10 @@ namespace BridaTra.Helpers
             }
         };
 
+        /// <summary>The country's provinces; null for a country with none, or no country.</summary>
+        public static List<string> StatesOf(string country) =>
+            country != null && CountryStates.TryGetValue(country, out var states) ? states : null;
+
         public static readonly Dictionary<string, List<string>> ProvinceList = new Dictionary<string, List<string>>
         {
             ["Agusan del Norte"] = new List<string> { "Butuan", "Cabadbaran" },

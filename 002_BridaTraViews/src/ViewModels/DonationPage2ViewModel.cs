@@ -42,7 +42,7 @@ namespace BridaTra.ViewModels
             set
             {
                 selectedCountry = value;
-                States = value != null && Locations.CountryStates.TryGetValue(value, out var list) ? list : new List<string>();
+                States = Locations.StatesOf(value) ?? new List<string>();
             }
         }
 

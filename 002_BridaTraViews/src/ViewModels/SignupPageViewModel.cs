@@ -44,7 +44,7 @@ namespace BridaTra.ViewModels
             set
             {
                 selectedCountry = value;
-                States = value != null && Locations.CountryStates.TryGetValue(value, out var list) ? list : null;
+                States = Locations.StatesOf(value);
                 SC = States != null;
                 GR1 = SC ? 4 : 3;
                 GR2 = GR1 + 1;
