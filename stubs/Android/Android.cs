@@ -145,14 +145,6 @@ namespace Android.OS
 
         public override void Post(SendOrPostCallback d, object state) => queue.Add((d, state));
 
-        public override void Send(SendOrPostCallback d, object state)
-        {
-            if (Thread.CurrentThread == Thread)
-                d(state);
-            else
-                base.Send(d, state);
-        }
-
         public override void OperationStarted() => Interlocked.Increment(ref pending);
 
         public override void OperationCompleted() => Interlocked.Decrement(ref pending);

@@ -70,7 +70,7 @@ namespace Device
                     case "tap" when target is IButtonController button && target.IsEnabled:
                         button.SendClicked();
                         break;
-                    case "tap" when target?.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is TapGestureRecognizer link:
+                    case "tap" when Tap(target) is TapGestureRecognizer link:
                         link.SendTapped(target);
                         break;
                     default:
@@ -116,7 +116,7 @@ namespace Device
                 return;
             var line = Describe(element);
             if (line != null && element is View view && (view is Entry || view is Picker || view is CheckBox || view is Button
-                || view is ImageButton || view.GestureRecognizers.OfType<TapGestureRecognizer>().Any()))
+                || view is ImageButton || Tap(view) != null))
             {
                 numbered.Add(view);
                 line = $"[{numbered.Count}] {line}{(view.IsEnabled ? "" : " (disabled)")}";
@@ -130,7 +130,7 @@ namespace Device
         static string Describe(Element element)
         {
             var hint = (element.Parent as SfTextInputLayout)?.Hint;
-            var tapped = element is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any();
+            var tapped = Tap(element) != null;
             switch (element)
             {
                 case Label label when tapped:
@@ -160,6 +160,9 @@ namespace Device
             }
         }
 
+        /// <summary>The element's tap gesture, which makes it a link; null for none.</summary>
+        static TapGestureRecognizer Tap(Element element) => (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
+
         static string ItemImage(DataTemplate template, object item)
         {
             var card = (Element)template.CreateContent();
@@ -172,7 +175,7 @@ namespace Device
         {
             FileImageSource file => file.File,
             UriImageSource uri => uri.Uri.ToString(),
-            FontImageSource icon => "icon " + string.Join("", char.ConvertToUtf32(icon.Glyph, 0).ToString("X")),
+            FontImageSource icon => "icon " + char.ConvertToUtf32(icon.Glyph, 0).ToString("X"),
             StreamImageSource => "picture",
             _ => "none"
         };

@@ -41,9 +41,7 @@ namespace BridaTra.Tests
         [Fact]
         public void MissingStarredFieldSendsNothing()
         {
-            var app = new AppSession();
-            app.Do("tap", "Donate");
-            app.Do("tap", "Sign up");
+            var app = AppSession.OnSignupPage();
             app.Do("type", "First Name *", "Ana");
             app.Do("type", "Last Name *", "Cruz");
             app.Do("type", "Username *", "nomail");
@@ -59,9 +57,7 @@ namespace BridaTra.Tests
         [Fact]
         public void CountryShowsProvincesWhoseCitiesFillCityAndRowsMove()
         {
-            var app = new AppSession();
-            app.Do("tap", "Donate");
-            app.Do("tap", "Sign up");
+            var app = AppSession.OnSignupPage();
             var rows = new[] { "State / Province *", "City", "Username *", "Email Address *", "Password *" };
             Assert.Equal(new[] { 3, 3, 3, 4, 5 }, Rows(rows));
 
@@ -87,9 +83,7 @@ namespace BridaTra.Tests
         [Fact]
         public void NameFilterKeepsLettersAndUsernameFilterDropsSpaces()
         {
-            var app = new AppSession();
-            app.Do("tap", "Donate");
-            app.Do("tap", "Sign up");
+            var app = AppSession.OnSignupPage();
 
             Assert.Contains("entry \"First Name *\": Mary Ann\n", app.Do("type", "First Name *", "Mary Ann2!"));
             Assert.Contains("entry \"Last Name *\": Jhn\n", app.Do("type", "Last Name *", "J0hn!"));
@@ -102,9 +96,7 @@ namespace BridaTra.Tests
         {
             var photo = Path.GetTempFileName();
             File.WriteAllBytes(photo, new byte[] { 1, 2, 3 });
-            var app = new AppSession();
-            app.Do("tap", "Donate");
-            app.Do("tap", "Sign up");
+            var app = AppSession.OnSignupPage();
             var viewModel = (SignupPageViewModel)((NavigationPage)Application.Current.MainPage).CurrentPage.BindingContext;
 
             app.Run("photo");

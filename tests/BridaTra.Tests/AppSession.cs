@@ -110,6 +110,15 @@ namespace BridaTra.Tests
             return matches[nth - 1].Groups[1].Value;
         }
 
+        /// <summary>Donate while signed out opens sign-in, whose link opens sign-up.</summary>
+        public static AppSession OnSignupPage()
+        {
+            var app = new AppSession();
+            app.Do("tap", "Donate");
+            app.Do("tap", "Sign up");
+            return app;
+        }
+
         /// <summary>Signs up from the sign-in page through the sign-up page, which pops back to sign-in.</summary>
         public string SignUp(string username, string password)
         {

@@ -42,9 +42,7 @@ namespace BridaTra.Tests
         [Fact]
         public void ScreenShowsEntriesPickersButtonsAndLinks()
         {
-            var app = new AppSession();
-            app.Do("tap", "Donate");
-            app.Do("tap", "Sign up");
+            var app = AppSession.OnSignupPage();
 
             Assert.Contains("[3] entry \"First Name *\": \n", app.Screen);
             Assert.Contains("[7] picker \"Country / Region *\":  (of 248)\n", app.Screen);
