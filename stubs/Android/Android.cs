@@ -168,18 +168,33 @@ namespace Android.OS
 
 namespace Android.Media
 {
-    /// <summary>Plays no sound: it opens its data source over HTTP and prints its state.</summary>
+    /// <summary>
+    /// Plays no sound: it opens its data source over HTTP, prints its state and, as a player does,
+    /// completes when the audio's length has played, and refuses Stop in its error state.
+    /// </summary>
     public class MediaPlayer
     {
         string dataSource;
+        bool failed;
+        TimeSpan left, length;
+        DateTime started;
+        CancellationTokenSource playback;
 
         public event EventHandler Prepared;
 
         public event EventHandler<ErrorEventArgs> Error;
 
+        public event EventHandler Completion;
+
         public bool IsPlaying { get; private set; }
 
-        public void SetDataSource(string path) => dataSource = path;
+        /// <summary>Takes an http(s) address or an existing file, as only those can be opened.</summary>
+        public void SetDataSource(string path)
+        {
+            if (!(System.Uri.TryCreate(path, UriKind.Absolute, out var uri) && uri.Scheme.StartsWith("http")) && !File.Exists(path))
+                throw new IOException("setDataSource failed: " + path);
+            dataSource = path;
+        }
 
         public void PrepareAsync()
         {
@@ -192,8 +207,11 @@ namespace Android.Media
                 try
                 {
                     using var client = new HttpClient();
-                    using var response = await client.GetAsync(dataSource, HttpCompletionOption.ResponseHeadersRead);
+                    using var response = await client.GetAsync(dataSource);
                     opened = response.IsSuccessStatusCode;
+                    // A WAV file: its data follows a 44-byte header that gives the bytes played a second.
+                    var audio = await response.Content.ReadAsByteArrayAsync();
+                    length = left = TimeSpan.FromSeconds((audio.Length - 44) / (double)BitConverter.ToInt32(audio, 28));
                 }
                 catch (Exception)
                 {
@@ -209,6 +227,7 @@ namespace Android.Media
                     }
                     else
                     {
+                        failed = true;
                         Console.WriteLine("! player: error");
                         Error?.Invoke(this, new ErrorEventArgs());
                     }
@@ -216,13 +235,39 @@ namespace Android.Media
             });
         }
 
-        public void Start() => SetPlaying(true, "playing");
+        public void Start()
+        {
+            SetPlaying(true, "playing");
+            started = DateTime.UtcNow;
+            playback = new CancellationTokenSource();
+            var token = playback.Token;
+            var looper = OS.Looper.MainLooper;
+            Task.Delay(left > TimeSpan.Zero ? left : TimeSpan.Zero, token).ContinueWith(_ => looper.Post(__ =>
+            {
+                if (token.IsCancellationRequested)
+                    return;
+                left = length;
+                SetPlaying(false, "completed");
+                Completion?.Invoke(this, EventArgs.Empty);
+            }, null), TaskContinuationOptions.OnlyOnRanToCompletion);
+        }
 
-        public void Pause() => SetPlaying(false, "paused");
+        public void Pause()
+        {
+            playback?.Cancel();
+            left -= DateTime.UtcNow - started;
+            SetPlaying(false, "paused");
+        }
 
-        public void Stop() => SetPlaying(false, "stopped");
+        public void Stop()
+        {
+            if (failed)
+                throw new InvalidOperationException("stop called in the error state");
+            playback?.Cancel();
+            SetPlaying(false, "stopped");
+        }
 
-        public void Reset() => dataSource = null;
+        public void Reset() => (dataSource, failed) = (null, false);
 
         public void Release() => Console.WriteLine("! player: released");
 

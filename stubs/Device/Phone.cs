@@ -42,6 +42,8 @@ namespace Device
                 target = n >= 1 && n <= numbered.Count ? numbered[n - 1] : null;
             return Act(() =>
             {
+                // What reached the app while it waited for this command, such as the player's end, runs first.
+                Looper.MainLooper.RunUntilIdle(IdleTimeout);
                 switch (words[0])
                 {
                     case "back":
