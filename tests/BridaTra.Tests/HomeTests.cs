@@ -79,6 +79,33 @@ namespace BridaTra.Tests
         }
 
         [Fact]
+        public void PlayAfterTheStreamEndedPlaysItAgain()
+        {
+            var app = new AppSession();
+            app.Do("tap", "Play / Pause");
+            System.Threading.Thread.Sleep(1500);
+
+            Assert.Contains("! player: completed\n! player: playing\n", app.Do("tap", "Play / Pause"));
+        }
+
+        [Fact]
+        public void PlayAfterTheStreamFailedToOpenStartsItAnew()
+        {
+            var unreachable = $"http://127.0.0.1:{ServerFixture.FreePort()}/";
+            var withoutScheme = server.Url.Substring("http://".Length);
+            foreach (var broken in new[] { unreachable, withoutScheme })
+            {
+                Environment.SetEnvironmentVariable("BRIDATRA_SERVER_URL", broken);
+                var app = new AppSession();
+                app.Do("tap", "Play / Pause");
+                Environment.SetEnvironmentVariable("BRIDATRA_SERVER_URL", server.Url);
+
+                Assert.Contains("! player: preparing " + server.Url + "stream\n! player: prepared\n! player: playing\n",
+                    app.Do("tap", "Play / Pause"));
+            }
+        }
+
+        [Fact]
         public void UnreachableServerLeavesCarouselEmptyAndNothingPlaying()
         {
             Environment.SetEnvironmentVariable("BRIDATRA_SERVER_URL", $"http://127.0.0.1:{ServerFixture.FreePort()}/");
@@ -90,7 +117,7 @@ namespace BridaTra.Tests
 
                 var played = app.Do("tap", "Play / Pause");
                 Assert.Contains("! loading: Loading...\n", played);
-                Assert.Contains("! player: error\n! loading: closed\n", played);
+                Assert.Contains("! player: error\n! player: released\n! loading: closed\n", played);
                 Assert.DoesNotContain("playing", played);
             }
             finally

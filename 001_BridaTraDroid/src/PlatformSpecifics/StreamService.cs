@@ -8,7 +8,7 @@ namespace BridaTra.Droid.PlatformSpecifics
 {
     /// <summary>
     /// Plays one stream at a time; the player is created lazily on the first Play and discarded by
-    /// Stop, so the next Play after Stop builds a new one.
+    /// Stop, which also runs when the player fails, so the next Play after either builds a new one.
     /// </summary>
     public class StreamService : IStreamService
     {
@@ -34,6 +34,7 @@ namespace BridaTra.Droid.PlatformSpecifics
                     player.SetDataSource(dataSource);
                     player.Prepared += OnPlayerPrepared;
                     player.Error += OnPlayerError;
+                    player.Completion += OnPlayerCompletion;
 
                     // The dialog stays up until preparation succeeds, fails, or Stop runs; each of
                     // these paths goes through HideLoadingDialog.
@@ -49,7 +50,7 @@ namespace BridaTra.Droid.PlatformSpecifics
             }
             catch (Exception)
             {
-                HideLoadingDialog();
+                Stop();
             }
         }
 
@@ -78,7 +79,14 @@ namespace BridaTra.Droid.PlatformSpecifics
             {
                 if(player != null)
                 {
-                    player.Stop();
+                    try
+                    {
+                        player.Stop();
+                    }
+                    catch (Exception)
+                    {
+                        // Stop throws in the error state; Reset below is allowed in any state.
+                    }
                     // Reset before Release returns the player to its idle state so it can be
                     // freed.
                     player.Reset();
@@ -112,7 +120,12 @@ namespace BridaTra.Droid.PlatformSpecifics
 
         void OnPlayerError(object sender, MediaPlayer.ErrorEventArgs args)
         {
-            HideLoadingDialog();
+            Stop();
+        }
+
+        void OnPlayerCompletion(object sender, EventArgs args)
+        {
+            isPlaying = false;
         }
 
         void StartPlayback()
