@@ -216,8 +216,6 @@ namespace BridaTra.Views {
                 "Cocos (Keeling) Islands",
                 "Colombia",
                 "Comoros",
-                "Colombia",
-                "Comoros",
                 "Democratic Republic of the Congo",
                 "Republic of Congo",
                 "Cook Islands",

@@ -45,7 +45,7 @@ namespace BridaTra.Tests
             var app = AppSession.OnSignupPage();
 
             Assert.Contains("[3] entry \"First Name *\": \n", app.Screen);
-            Assert.Contains("[7] picker \"Country / Region *\":  (of 248)\n", app.Screen);
+            Assert.Contains("[7] picker \"Country / Region *\":  (of 246)\n", app.Screen);
             Assert.Contains("[11] button \"Sign Up\"\n", app.Screen);
             Assert.Contains("[12] link \"Terms\"\n", app.Screen);
             Assert.DoesNotContain("State / Province", app.Screen);
