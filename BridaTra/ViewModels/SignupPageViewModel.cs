@@ -14,8 +14,8 @@ namespace BridaTra.ViewModels
     {
         string selectedCountry;
         List<string> states;
-        bool sc;
-        int gr1 = 3, gr2 = 4, gr3 = 5;
+        bool isStateAndCityVisible;
+        int usernameRow = 3, emailRow = 4, passwordRow = 5;
         ImageSource pictureSource;
         byte[] picture;
 
@@ -45,19 +45,19 @@ namespace BridaTra.ViewModels
             {
                 selectedCountry = value;
                 States = Locations.StatesOf(value);
-                SC = States != null;
-                GR1 = SC ? 4 : 3;
-                GR2 = GR1 + 1;
-                GR3 = GR2 + 1;
+                IsStateAndCityVisible = States != null;
+                UsernameRow = IsStateAndCityVisible ? StateRow + 1 : StateRow;
+                EmailRow = UsernameRow + 1;
+                PasswordRow = EmailRow + 1;
             }
         }
 
         public List<string> States { get => states; set => SetProperty(ref states, value); }
-        public bool SC { get => sc; set => SetProperty(ref sc, value); }
-        public int GR { get; } = 3;
-        public int GR1 { get => gr1; set => SetProperty(ref gr1, value); }
-        public int GR2 { get => gr2; set => SetProperty(ref gr2, value); }
-        public int GR3 { get => gr3; set => SetProperty(ref gr3, value); }
+        public bool IsStateAndCityVisible { get => isStateAndCityVisible; set => SetProperty(ref isStateAndCityVisible, value); }
+        public int StateRow { get; } = 3;
+        public int UsernameRow { get => usernameRow; set => SetProperty(ref usernameRow, value); }
+        public int EmailRow { get => emailRow; set => SetProperty(ref emailRow, value); }
+        public int PasswordRow { get => passwordRow; set => SetProperty(ref passwordRow, value); }
         public ImageSource PictureSource { get => pictureSource; set => SetProperty(ref pictureSource, value); }
 
         public ICommand SignupCommand { get; }
@@ -80,7 +80,7 @@ namespace BridaTra.ViewModels
 
         async Task Signup()
         {
-            var starred = new[] { FirstName, LastName, Username, Email, Password, SC ? Province : "-" };
+            var starred = new[] { FirstName, LastName, Username, Email, Password, IsStateAndCityVisible ? Province : "-" };
             if (starred.Any(string.IsNullOrWhiteSpace))
             {
                 await Alert("Please fill in every field marked with *.");

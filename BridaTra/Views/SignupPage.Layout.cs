@@ -25,10 +25,10 @@ namespace BridaTra.Views {
 
             var mainGrid = new Grid();
             mainGrid.SetValue(Grid.RowSpacingProperty, 0.0);
-            var gradientSetOne = new Image();
-            gradientSetOne.SetValue(Image.SourceProperty, ImageSource.FromFile("febcbg.jpg"));
-            gradientSetOne.SetValue(Image.AspectProperty, Aspect.AspectFill);
-            mainGrid.Children.Add(gradientSetOne);
+            var backgroundImage = new Image();
+            backgroundImage.SetValue(Image.SourceProperty, ImageSource.FromFile("febcbg.jpg"));
+            backgroundImage.SetValue(Image.AspectProperty, Aspect.AspectFill);
+            mainGrid.Children.Add(backgroundImage);
 
             var pageStackLayout = new StackLayout();
 
@@ -106,7 +106,7 @@ namespace BridaTra.Views {
             firstNameEntry.SetBinding(Entry.TextProperty, new Binding("FirstName"));
             firstNameEntry.SetValue(InputView.KeyboardProperty, Keyboard.Text);
             firstNameEntry.SetValue(Entry.TextColorProperty, Color.White);
-            firstNameEntry.TextChanged += OnEntryTextChanged;
+            firstNameEntry.TextChanged += OnFirstNameTextChanged;
             firstNameLayout.SetValue(SfTextInputLayout.InputViewProperty, firstNameEntry);
             firstNameStackLayout.Children.Add(firstNameLayout);
             var lastNameLayout = new SfTextInputLayout();
@@ -116,7 +116,7 @@ namespace BridaTra.Views {
             lastNameEntry.SetBinding(Entry.TextProperty, new Binding("LastName"));
             lastNameEntry.SetValue(InputView.KeyboardProperty, Keyboard.Text);
             lastNameEntry.SetValue(Entry.TextColorProperty, Color.White);
-            lastNameEntry.TextChanged += OnEntryTextChanged1;
+            lastNameEntry.TextChanged += OnLastNameTextChanged;
             lastNameLayout.SetValue(SfTextInputLayout.InputViewProperty, lastNameEntry);
             firstNameStackLayout.Children.Add(lastNameLayout);
             grid.Children.Add(firstNameStackLayout);
@@ -126,15 +126,15 @@ namespace BridaTra.Views {
             genderLayout.SetValue(Grid.ColumnProperty, 0);
             genderLayout.SetValue(SfTextInputLayout.HintProperty, "Gender");
             genderLayout.Style = entryStyle;
-            var selecteGenderpicker = new Picker();
-            selecteGenderpicker.SetValue(Picker.TextColorProperty, Color.White);
-            selecteGenderpicker.SetBinding(Picker.SelectedItemProperty, new Binding("SelectedGender"));
-            selecteGenderpicker.SetValue(Picker.ItemsSourceProperty, new string[] {
+            var genderPicker = new Picker();
+            genderPicker.SetValue(Picker.TextColorProperty, Color.White);
+            genderPicker.SetBinding(Picker.SelectedItemProperty, new Binding("SelectedGender"));
+            genderPicker.SetValue(Picker.ItemsSourceProperty, new string[] {
                 "Male",
                 "Female",
                 "Not Specified"
             });
-            genderLayout.SetValue(SfTextInputLayout.InputViewProperty, selecteGenderpicker);
+            genderLayout.SetValue(SfTextInputLayout.InputViewProperty, genderPicker);
             grid.Children.Add(genderLayout);
 
             var ageLayout = new SfTextInputLayout();
@@ -142,10 +142,10 @@ namespace BridaTra.Views {
             ageLayout.SetValue(Grid.ColumnProperty, 1);
             ageLayout.SetValue(SfTextInputLayout.HintProperty, "Age");
             ageLayout.Style = entryStyle;
-            var selecteAgeRangepicker = new Picker();
-            selecteAgeRangepicker.SetValue(Picker.TextColorProperty, Color.White);
-            selecteAgeRangepicker.SetBinding(Picker.SelectedItemProperty, new Binding("SelectedAgeRange"));
-            selecteAgeRangepicker.SetValue(Picker.ItemsSourceProperty, new string[] {
+            var ageRangePicker = new Picker();
+            ageRangePicker.SetValue(Picker.TextColorProperty, Color.White);
+            ageRangePicker.SetBinding(Picker.SelectedItemProperty, new Binding("SelectedAgeRange"));
+            ageRangePicker.SetValue(Picker.ItemsSourceProperty, new string[] {
                 "17 and below",
                 "18-24",
                 "25-34",
@@ -154,7 +154,7 @@ namespace BridaTra.Views {
                 "55-64",
                 "65 and above"
             });
-            ageLayout.SetValue(SfTextInputLayout.InputViewProperty, selecteAgeRangepicker);
+            ageLayout.SetValue(SfTextInputLayout.InputViewProperty, ageRangePicker);
             grid.Children.Add(ageLayout);
 
             var countryLayout = new SfTextInputLayout();
@@ -162,11 +162,11 @@ namespace BridaTra.Views {
             countryLayout.SetValue(Grid.ColumnSpanProperty, 2);
             countryLayout.SetValue(SfTextInputLayout.HintProperty, "Country / Region *");
             countryLayout.Style = entryStyle;
-            var countrypicker = new Picker();
-            countrypicker.SetBinding(Picker.SelectedItemProperty, new Binding("SelectedCountry"));
-            countrypicker.SetValue(Picker.TextColorProperty, Color.White);
-            countrypicker.SelectedIndexChanged += CountryPicker_SelectedIndexChanged;
-            countrypicker.SetValue(Picker.ItemsSourceProperty, new string[] {
+            var countryPicker = new Picker();
+            countryPicker.SetBinding(Picker.SelectedItemProperty, new Binding("SelectedCountry"));
+            countryPicker.SetValue(Picker.TextColorProperty, Color.White);
+            countryPicker.SelectedIndexChanged += CountryPicker_SelectedIndexChanged;
+            countryPicker.SetValue(Picker.ItemsSourceProperty, new string[] {
                 "Philippines",
                 "Afghanistan",
                 "Albania",
@@ -414,13 +414,13 @@ namespace BridaTra.Views {
                 "Zambia",
                 "Zimbabwe"
             });
-            countryLayout.SetValue(SfTextInputLayout.InputViewProperty, countrypicker);
+            countryLayout.SetValue(SfTextInputLayout.InputViewProperty, countryPicker);
             grid.Children.Add(countryLayout);
 
             var stateLayout = new SfTextInputLayout();
-            stateLayout.SetBinding(Grid.RowProperty, new Binding("GR"));
+            stateLayout.SetBinding(Grid.RowProperty, new Binding("StateRow"));
             stateLayout.SetValue(Grid.ColumnProperty, 0);
-            stateLayout.SetBinding(VisualElement.IsVisibleProperty, new Binding("SC"));
+            stateLayout.SetBinding(VisualElement.IsVisibleProperty, new Binding("IsStateAndCityVisible"));
             stateLayout.SetValue(SfTextInputLayout.HintProperty, "State / Province *");
             stateLayout.Style = entryStyle;
             var provincePicker = new Picker();
@@ -432,9 +432,9 @@ namespace BridaTra.Views {
             grid.Children.Add(stateLayout);
 
             var cityLayout = new SfTextInputLayout();
-            cityLayout.SetBinding(Grid.RowProperty, new Binding("GR"));
+            cityLayout.SetBinding(Grid.RowProperty, new Binding("StateRow"));
             cityLayout.SetValue(Grid.ColumnProperty, 1);
-            cityLayout.SetBinding(VisualElement.IsVisibleProperty, new Binding("SC"));
+            cityLayout.SetBinding(VisualElement.IsVisibleProperty, new Binding("IsStateAndCityVisible"));
             cityLayout.SetValue(SfTextInputLayout.HintProperty, "City");
             cityLayout.Style = entryStyle;
             var cityPicker = new Picker();
@@ -445,31 +445,31 @@ namespace BridaTra.Views {
             grid.Children.Add(cityLayout);
 
             var usernameLayout = new SfTextInputLayout();
-            usernameLayout.SetBinding(Grid.RowProperty, new Binding("GR1"));
+            usernameLayout.SetBinding(Grid.RowProperty, new Binding("UsernameRow"));
             usernameLayout.SetValue(Grid.ColumnSpanProperty, 2);
             usernameLayout.SetValue(SfTextInputLayout.HintProperty, "Username *");
             usernameLayout.Style = entryStyle;
             var usernameEntry = new Entry();
             usernameEntry.SetBinding(Entry.TextProperty, new Binding("Username"));
             usernameEntry.SetValue(Entry.TextColorProperty, Color.White);
-            usernameEntry.TextChanged += OnEntryTextChanged3;
+            usernameEntry.TextChanged += OnUsernameTextChanged;
             usernameLayout.SetValue(SfTextInputLayout.InputViewProperty, usernameEntry);
             grid.Children.Add(usernameLayout);
 
             var emailLayout = new SfTextInputLayout();
-            emailLayout.SetBinding(Grid.RowProperty, new Binding("GR2"));
+            emailLayout.SetBinding(Grid.RowProperty, new Binding("EmailRow"));
             emailLayout.SetValue(Grid.ColumnSpanProperty, 2);
             emailLayout.SetValue(SfTextInputLayout.HintProperty, "Email Address *");
             emailLayout.Style = entryStyle;
             var emailEntry = new Entry();
             emailEntry.SetBinding(Entry.TextProperty, new Binding("Email"));
             emailEntry.SetValue(Entry.TextColorProperty, Color.White);
-            emailEntry.TextChanged += OnEntryTextChanged4;
+            emailEntry.TextChanged += OnEmailTextChanged;
             emailLayout.SetValue(SfTextInputLayout.InputViewProperty, emailEntry);
             grid.Children.Add(emailLayout);
 
             var passwordLayout = new SfTextInputLayout();
-            passwordLayout.SetBinding(Grid.RowProperty, new Binding("GR3"));
+            passwordLayout.SetBinding(Grid.RowProperty, new Binding("PasswordRow"));
             passwordLayout.SetValue(SfTextInputLayout.EnablePasswordVisibilityToggleProperty, true);
             passwordLayout.SetValue(Grid.ColumnSpanProperty, 2);
             passwordLayout.SetValue(SfTextInputLayout.HintProperty, "Password *");
@@ -482,17 +482,17 @@ namespace BridaTra.Views {
             grid.Children.Add(passwordLayout);
             stackLayout.Children.Add(grid);
 
-            var SignUpButton = new Button();
-            SignUpButton.SetValue(Button.TextProperty, "Sign Up");
-            SignUpButton.SetBinding(Button.CommandProperty, new Binding("SignupCommand"));
-            SignUpButton.SetValue(Button.CornerRadiusProperty, 10);
-            SignUpButton.SetValue(Button.FontAttributesProperty, FontAttributes.Bold);
-            SignUpButton.SetValue(Button.FontSizeProperty, Device.GetNamedSize(NamedSize.Large, typeof(Button)));
-            SignUpButton.SetValue(View.MarginProperty, new Thickness(20, 20, 20, 0));
-            SignUpButton.SetValue(Button.TextColorProperty, Color.Black);
-            SignUpButton.SetValue(VisualElement.BackgroundColorProperty, Color.White);
-            SignUpButton.SetValue(View.HorizontalOptionsProperty, LayoutOptions.FillAndExpand);
-            stackLayout.Children.Add(SignUpButton);
+            var signUpButton = new Button();
+            signUpButton.SetValue(Button.TextProperty, "Sign Up");
+            signUpButton.SetBinding(Button.CommandProperty, new Binding("SignupCommand"));
+            signUpButton.SetValue(Button.CornerRadiusProperty, 10);
+            signUpButton.SetValue(Button.FontAttributesProperty, FontAttributes.Bold);
+            signUpButton.SetValue(Button.FontSizeProperty, Device.GetNamedSize(NamedSize.Large, typeof(Button)));
+            signUpButton.SetValue(View.MarginProperty, new Thickness(20, 20, 20, 0));
+            signUpButton.SetValue(Button.TextColorProperty, Color.Black);
+            signUpButton.SetValue(VisualElement.BackgroundColorProperty, Color.White);
+            signUpButton.SetValue(View.HorizontalOptionsProperty, LayoutOptions.FillAndExpand);
+            stackLayout.Children.Add(signUpButton);
 
             var termsPolicyStatement = new Label();
             termsPolicyStatement.SetValue(Label.TextProperty, "By signing up, you agree to our");
@@ -503,37 +503,37 @@ namespace BridaTra.Views {
             termsPolicyStatement.SetValue(Label.HorizontalTextAlignmentProperty, TextAlignment.Center);
             stackLayout.Children.Add(termsPolicyStatement);
 
-            var stackLayout1 = new StackLayout();
-            stackLayout1.SetValue(StackLayout.OrientationProperty, StackOrientation.Horizontal);
-            stackLayout1.SetValue(View.HorizontalOptionsProperty, LayoutOptions.CenterAndExpand);
-            var TermsLabel = new Label();
-            TermsLabel.SetValue(Label.TextProperty, "Terms");
-            TermsLabel.SetValue(Label.TextColorProperty, Color.White);
-            TermsLabel.SetValue(Label.TextDecorationsProperty, TextDecorations.Underline);
-            TermsLabel.SetValue(Label.FontSizeProperty, Device.GetNamedSize(NamedSize.Large, typeof(Label)));
-            TermsLabel.SetValue(Label.FontAttributesProperty, FontAttributes.Bold);
+            var linksStackLayout = new StackLayout();
+            linksStackLayout.SetValue(StackLayout.OrientationProperty, StackOrientation.Horizontal);
+            linksStackLayout.SetValue(View.HorizontalOptionsProperty, LayoutOptions.CenterAndExpand);
+            var termsLabel = new Label();
+            termsLabel.SetValue(Label.TextProperty, "Terms");
+            termsLabel.SetValue(Label.TextColorProperty, Color.White);
+            termsLabel.SetValue(Label.TextDecorationsProperty, TextDecorations.Underline);
+            termsLabel.SetValue(Label.FontSizeProperty, Device.GetNamedSize(NamedSize.Large, typeof(Label)));
+            termsLabel.SetValue(Label.FontAttributesProperty, FontAttributes.Bold);
             var termsTap = new TapGestureRecognizer();
             termsTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("TermsCommand"));
             termsTap.SetValue(TapGestureRecognizer.NumberOfTapsRequiredProperty, 1);
-            TermsLabel.GestureRecognizers.Add(termsTap);
-            stackLayout1.Children.Add(TermsLabel);
-            var label = new Label();
-            label.SetValue(Label.TextProperty, "&");
-            label.SetValue(Label.TextColorProperty, Color.White);
-            label.SetValue(Label.FontSizeProperty, Device.GetNamedSize(NamedSize.Large, typeof(Label)));
-            stackLayout1.Children.Add(label);
-            var PolicyLabel = new Label();
-            PolicyLabel.SetValue(Label.TextProperty, "Privacy Policy");
-            PolicyLabel.SetValue(Label.TextColorProperty, Color.White);
-            PolicyLabel.SetValue(Label.TextDecorationsProperty, TextDecorations.Underline);
-            PolicyLabel.SetValue(Label.FontSizeProperty, Device.GetNamedSize(NamedSize.Large, typeof(Label)));
-            PolicyLabel.SetValue(Label.FontAttributesProperty, FontAttributes.Bold);
+            termsLabel.GestureRecognizers.Add(termsTap);
+            linksStackLayout.Children.Add(termsLabel);
+            var ampersandLabel = new Label();
+            ampersandLabel.SetValue(Label.TextProperty, "&");
+            ampersandLabel.SetValue(Label.TextColorProperty, Color.White);
+            ampersandLabel.SetValue(Label.FontSizeProperty, Device.GetNamedSize(NamedSize.Large, typeof(Label)));
+            linksStackLayout.Children.Add(ampersandLabel);
+            var policyLabel = new Label();
+            policyLabel.SetValue(Label.TextProperty, "Privacy Policy");
+            policyLabel.SetValue(Label.TextColorProperty, Color.White);
+            policyLabel.SetValue(Label.TextDecorationsProperty, TextDecorations.Underline);
+            policyLabel.SetValue(Label.FontSizeProperty, Device.GetNamedSize(NamedSize.Large, typeof(Label)));
+            policyLabel.SetValue(Label.FontAttributesProperty, FontAttributes.Bold);
             var policyTap = new TapGestureRecognizer();
             policyTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("PolicyCommand"));
             policyTap.SetValue(TapGestureRecognizer.NumberOfTapsRequiredProperty, 1);
-            PolicyLabel.GestureRecognizers.Add(policyTap);
-            stackLayout1.Children.Add(PolicyLabel);
-            stackLayout.Children.Add(stackLayout1);
+            policyLabel.GestureRecognizers.Add(policyTap);
+            linksStackLayout.Children.Add(policyLabel);
+            stackLayout.Children.Add(linksStackLayout);
 
             scrollView.Content = stackLayout;
             pageStackLayout.Children.Add(scrollView);
@@ -541,12 +541,12 @@ namespace BridaTra.Views {
 
             Fname = firstNameEntry;
             Lname = lastNameEntry;
-            CountryPicker = countrypicker;
+            CountryPicker = countryPicker;
             StatePicker = provincePicker;
             CityPicker = cityPicker;
             Username = usernameEntry;
             Email = emailEntry;
-            Label = label;
+            AmpersandLabel = ampersandLabel;
 
             this.Content = mainGrid;
         }

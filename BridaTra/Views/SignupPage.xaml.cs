@@ -18,14 +18,14 @@ namespace BridaTra.Views
         private Picker CityPicker;
         private Entry Username;
         private Entry Email;
-        private Label Label;
+        private Label AmpersandLabel;
 
         public SignupPage()
         {
             InitializeComponent();
         }
 
-        private void OnEntryTextChanged(object sender, TextChangedEventArgs e)
+        private void OnFirstNameTextChanged(object sender, TextChangedEventArgs e)
         {
             // Keeps letters from any script plus whitespace, so "Mary Ann" survives while "J0hn!"
             // becomes "Jhn".
@@ -36,7 +36,7 @@ namespace BridaTra.Views
             // is unchanged, so the chain stops there.
             Fname.Text = cleanedText;
         }
-        private void OnEntryTextChanged1(object sender, TextChangedEventArgs e)
+        private void OnLastNameTextChanged(object sender, TextChangedEventArgs e)
         {
             string cleanedText = new string(e.NewTextValue
                 .Where(c => Char.IsLetter(c) || Char.IsWhiteSpace(c))
@@ -44,7 +44,7 @@ namespace BridaTra.Views
             Lname.Text = cleanedText;
         }
 
-        private void OnEntryTextChanged3(object sender, TextChangedEventArgs e)
+        private void OnUsernameTextChanged(object sender, TextChangedEventArgs e)
         {
             // Drops every whitespace character anywhere in the value, including tabs and line
             // breaks, so " a b " becomes "ab".
@@ -53,7 +53,7 @@ namespace BridaTra.Views
                 .ToArray());
             Username.Text = cleanedText;
         }
-        private void OnEntryTextChanged4(object sender, TextChangedEventArgs e)
+        private void OnEmailTextChanged(object sender, TextChangedEventArgs e)
         {
             string cleanedText = new string(e.NewTextValue
                 .Where(c => !Char.IsWhiteSpace(c))
