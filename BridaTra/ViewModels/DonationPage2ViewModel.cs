@@ -14,7 +14,7 @@ namespace BridaTra.ViewModels
         string selectedCountry;
         List<string> states;
         bool isChecked;
-        bool disableButton;
+        bool isProceedEnabled;
         string errorMessage = "Mobile";
         Color errorColor = Color.Black;
 
@@ -27,7 +27,7 @@ namespace BridaTra.ViewModels
 
         public string FirstName { get; set; }
         public string LastName { get; set; }
-        public string SelectedStated { get; set; }
+        public string SelectedState { get; set; }
         public string SelectedCity { get; set; }
         public string HouseNo { get; set; }
         public string Appartment { get; set; }
@@ -55,11 +55,11 @@ namespace BridaTra.ViewModels
             set
             {
                 SetProperty(ref isChecked, value);
-                DisableButton = value;
+                IsProceedEnabled = value;
             }
         }
 
-        public bool DisableButton { get => disableButton; set => SetProperty(ref disableButton, value); }
+        public bool IsProceedEnabled { get => isProceedEnabled; set => SetProperty(ref isProceedEnabled, value); }
         public string ErrorMessage { get => errorMessage; set => SetProperty(ref errorMessage, value); }
         public Color ErrorColor { get => errorColor; set => SetProperty(ref errorColor, value); }
 
@@ -77,7 +77,7 @@ namespace BridaTra.ViewModels
             await RestService.DonateAsync(new Donor
             {
                 UserId = Token.UserId, FirstName = FirstName, LastName = LastName, Country = SelectedCountry,
-                State = SelectedStated, City = SelectedCity, HouseNo = HouseNo, Appartment = Appartment,
+                State = SelectedState, City = SelectedCity, HouseNo = HouseNo, Appartment = Appartment,
                 Zipcode = Zipcode, Mobile = Mobile, Email = Email, DonorNote = DonorNote
             });
             await Navigation.PushAsync(new HandshakePage());

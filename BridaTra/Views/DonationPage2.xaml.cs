@@ -14,7 +14,7 @@ namespace BridaTra.Views
         private Entry Zipcode;
         private Entry Mobile;
         private Entry Email;
-        private CheckBox MyCheckBox;
+        private CheckBox TermsCheckBox;
 
         public DonationPage2()
         {
@@ -28,8 +28,8 @@ namespace BridaTra.Views
         }
 
         /// <summary>
-        /// Builds the whole page in code; EntryStyle1 takes its outline colors from the view
-        /// model's ErrorColor, so only the mobile field changes color.
+        /// Builds the whole page in code; the mobile field's style takes its outline colors from the
+        /// view model's ErrorColor, so only the mobile field changes color.
         /// </summary>
         private void InitializeComponent()
         {
@@ -46,15 +46,15 @@ namespace BridaTra.Views
             entryStyle.Setters.Add(new Setter { Property = SfTextInputLayout.UnfocusedColorProperty, Value = Color.Black });
             resources.Add("EntryStyle", entryStyle);
 
-            var entryStyle1 = new Style(typeof(SfTextInputLayout));
-            entryStyle1.Setters.Add(new Setter { Property = View.MarginProperty, Value = new Thickness(0) });
-            entryStyle1.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(3) });
-            entryStyle1.Setters.Add(new Setter { Property = SfTextInputLayout.InputViewPaddingProperty, Value = new Thickness(3) });
-            entryStyle1.Setters.Add(new Setter { Property = SfTextInputLayout.ContainerTypeProperty, Value = ContainerType.Outlined });
-            entryStyle1.Setters.Add(new Setter { Property = SfTextInputLayout.ContainerBackgroundColorProperty, Value = Color.Transparent });
-            entryStyle1.Setters.Add(new Setter { Property = SfTextInputLayout.FocusedColorProperty, Value = new Binding("ErrorColor") });
-            entryStyle1.Setters.Add(new Setter { Property = SfTextInputLayout.UnfocusedColorProperty, Value = new Binding("ErrorColor") });
-            resources.Add("EntryStyle1", entryStyle1);
+            var mobileEntryStyle = new Style(typeof(SfTextInputLayout));
+            mobileEntryStyle.Setters.Add(new Setter { Property = View.MarginProperty, Value = new Thickness(0) });
+            mobileEntryStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(3) });
+            mobileEntryStyle.Setters.Add(new Setter { Property = SfTextInputLayout.InputViewPaddingProperty, Value = new Thickness(3) });
+            mobileEntryStyle.Setters.Add(new Setter { Property = SfTextInputLayout.ContainerTypeProperty, Value = ContainerType.Outlined });
+            mobileEntryStyle.Setters.Add(new Setter { Property = SfTextInputLayout.ContainerBackgroundColorProperty, Value = Color.Transparent });
+            mobileEntryStyle.Setters.Add(new Setter { Property = SfTextInputLayout.FocusedColorProperty, Value = new Binding("ErrorColor") });
+            mobileEntryStyle.Setters.Add(new Setter { Property = SfTextInputLayout.UnfocusedColorProperty, Value = new Binding("ErrorColor") });
+            resources.Add("EntryStyle1", mobileEntryStyle);
 
             SetValue(ViewModelLocator.AutowireViewModelProperty, true);
 
@@ -233,7 +233,7 @@ namespace BridaTra.Views
             countryLayout.Hint = "Country / Region";
 
             StatePicker = new Picker { TextColor = Color.Black };
-            StatePicker.SetBinding(Picker.SelectedItemProperty, "SelectedStated");
+            StatePicker.SetBinding(Picker.SelectedItemProperty, "SelectedState");
             StatePicker.SetBinding(Picker.ItemsSourceProperty, "States");
             var stateLayout = AddInputLayout(formGrid, StatePicker, entryStyle, 2, 0, 1);
             stateLayout.Hint = "State / Province";
@@ -254,7 +254,7 @@ namespace BridaTra.Views
 
             Mobile = CreateEntry("Mobile", Keyboard.Telephone);
             Mobile.MaxLength = 15;
-            var mobileLayout = AddInputLayout(formGrid, Mobile, entryStyle1, 5, 1, 1);
+            var mobileLayout = AddInputLayout(formGrid, Mobile, mobileEntryStyle, 5, 1, 1);
             mobileLayout.SetBinding(SfTextInputLayout.HintProperty, "ErrorMessage");
 
             Email = CreateEntry("Email", Keyboard.Email);
@@ -305,7 +305,7 @@ namespace BridaTra.Views
                 Margin = new Thickness(0, 0, 0, 0),
                 HorizontalOptions = LayoutOptions.Start
             };
-            MyCheckBox = new CheckBox
+            TermsCheckBox = new CheckBox
             {
                 HorizontalOptions = LayoutOptions.Start,
                 Color = Color.DarkRed,
@@ -313,8 +313,8 @@ namespace BridaTra.Views
                 Margin = new Thickness(1),
                 HeightRequest = 30
             };
-            MyCheckBox.SetBinding(CheckBox.IsCheckedProperty, "IsChecked");
-            termsStack.Children.Add(MyCheckBox);
+            TermsCheckBox.SetBinding(CheckBox.IsCheckedProperty, "IsChecked");
+            termsStack.Children.Add(TermsCheckBox);
             termsStack.Children.Add(new Label
             {
                 Text = "I have read and agree to the website",
@@ -356,7 +356,7 @@ namespace BridaTra.Views
                 Margin = new Thickness(0, 0, 0, 10)
             };
             proceedButton.SetBinding(Button.CommandProperty, "DonationCommand");
-            proceedButton.SetBinding(VisualElement.IsEnabledProperty, "DisableButton");
+            proceedButton.SetBinding(VisualElement.IsEnabledProperty, "IsProceedEnabled");
             formStack.Children.Add(proceedButton);
 
             scrollView.Content = formStack;
