@@ -14,7 +14,6 @@ namespace BridaTra.ViewModels
         string selectedCountry;
         List<string> states;
         bool isChecked;
-        bool isProceedEnabled;
         string errorMessage = "Mobile";
         Color errorColor = Color.Black;
 
@@ -55,11 +54,11 @@ namespace BridaTra.ViewModels
             set
             {
                 SetProperty(ref isChecked, value);
-                IsProceedEnabled = value;
+                OnPropertyChanged(nameof(IsProceedEnabled));
             }
         }
 
-        public bool IsProceedEnabled { get => isProceedEnabled; set => SetProperty(ref isProceedEnabled, value); }
+        public bool IsProceedEnabled => IsChecked;
         public string ErrorMessage { get => errorMessage; set => SetProperty(ref errorMessage, value); }
         public Color ErrorColor { get => errorColor; set => SetProperty(ref errorColor, value); }
 

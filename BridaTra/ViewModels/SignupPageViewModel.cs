@@ -14,8 +14,6 @@ namespace BridaTra.ViewModels
     {
         string selectedCountry;
         List<string> states;
-        bool isStateAndCityVisible;
-        int usernameRow = 3, emailRow = 4, passwordRow = 5;
         ImageSource pictureSource;
         byte[] picture;
 
@@ -45,19 +43,17 @@ namespace BridaTra.ViewModels
             {
                 selectedCountry = value;
                 States = Locations.StatesOf(value);
-                IsStateAndCityVisible = States != null;
-                UsernameRow = IsStateAndCityVisible ? StateRow + 1 : StateRow;
-                EmailRow = UsernameRow + 1;
-                PasswordRow = EmailRow + 1;
+                foreach (var name in new[] { nameof(IsStateAndCityVisible), nameof(UsernameRow), nameof(EmailRow), nameof(PasswordRow) })
+                    OnPropertyChanged(name);
             }
         }
 
         public List<string> States { get => states; set => SetProperty(ref states, value); }
-        public bool IsStateAndCityVisible { get => isStateAndCityVisible; set => SetProperty(ref isStateAndCityVisible, value); }
+        public bool IsStateAndCityVisible => States != null;
         public int StateRow { get; } = 3;
-        public int UsernameRow { get => usernameRow; set => SetProperty(ref usernameRow, value); }
-        public int EmailRow { get => emailRow; set => SetProperty(ref emailRow, value); }
-        public int PasswordRow { get => passwordRow; set => SetProperty(ref passwordRow, value); }
+        public int UsernameRow => IsStateAndCityVisible ? StateRow + 1 : StateRow;
+        public int EmailRow => UsernameRow + 1;
+        public int PasswordRow => EmailRow + 1;
         public ImageSource PictureSource { get => pictureSource; set => SetProperty(ref pictureSource, value); }
 
         public ICommand SignupCommand { get; }
